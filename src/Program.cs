@@ -17,7 +17,7 @@ namespace TeluguLipiTray
             Application.SetCompatibleTextRenderingDefault(false);
 
             NotifyIcon trayIcon = new NotifyIcon();
-            trayIcon.Click += new System.EventHandler(icn_Click);
+            trayIcon.MouseClick += new MouseEventHandler(icn_Click);
 
             trayIcon.Visible = true;
             trayIcon.Icon = TeluguLipiTray.TeluguLipiTrayResources.telugulipi;
@@ -47,6 +47,8 @@ namespace TeluguLipiTray
             // Run without a main form keeps the message loop alive while the window is hidden;
             // only Exit from the tray menu ends it.
             Application.Run();
+            // Taken out of the tray while the message loop's display is still there.
+            trayIcon.Dispose();
 
         }
 
