@@ -66,6 +66,17 @@ namespace TeluguLipiTray
             Hide();
         }
 
+        private void teluguForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // Closing by the user (Alt+F4) only hides the form, as the X button does, so the tray
+            // can show it again with its text.
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
         private void tbTelugu_TextChanged(object sender, EventArgs e)
         {
             string currentword = getCurrentWord();
@@ -167,6 +178,7 @@ namespace TeluguLipiTray
             this.Name = "teluguForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "TeluguLipi";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.teluguForm_FormClosing);
             this.TransparencyKey = System.Drawing.Color.Fuchsia;
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -47,7 +47,7 @@ public class FormTests
     }
 
     [Fact]
-    public void EscapeAndTheXButtonHideTheFormAndKeepTheText()
+    public void EscapeTheXButtonAndClosingHideTheFormAndKeepTheText()
     {
         using (teluguForm form = new teluguForm())
         {
@@ -58,6 +58,10 @@ public class FormTests
             Assert.False(form.Visible);
             form.Show();
             ((Button)form.Controls["btnHide"]).PerformClick();
+            Assert.False(form.Visible);
+            form.Show();
+            form.Close();
+            Assert.False(form.IsDisposed);
             Assert.False(form.Visible);
             form.Show();
             Assert.Equal("nEnu", text.Text);
