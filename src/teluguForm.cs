@@ -93,10 +93,9 @@ namespace TeluguLipiTray
             char[] chrs = chr.ToCharArray();
             foreach (char ch in chrs)
             {
-                char temp = (char)ch;
-                System.Console.Write(temp);
+                System.Console.Write(ch);
                 System.Console.Write("-");
-                System.Console.WriteLine((int)temp);
+                System.Console.WriteLine((int)ch);
             }
         }
 
