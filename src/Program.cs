@@ -69,13 +69,10 @@ namespace TeluguLipiTray
             Application.Exit();
         }
 
-        private static void icn_Click(object sender, EventArgs e)
+        private static void icn_Click(object sender, MouseEventArgs e)
         {
-            // A click on the tray icon arrives as MouseEventArgs; only the left button shows the
-            // window, and the right button is left to the context menu.
-            var mouse = (MouseEventArgs)e;
-
-            switch (mouse.Button)
+            // Only the left button shows the window; the right button is left to the context menu.
+            switch (e.Button)
             {
                 case MouseButtons.Left:
                     frm.Show();
